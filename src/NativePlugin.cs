@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class NativePlugin
+{
+	/// <summary>
+	/// This only works in an Android player, because UnityPlayer.currentActivity exists only there.
+	/// </summary>
+	public static AndroidJavaObject	GetActivity()
+	{
+		var jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		var unityActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
+		return (unityActivity);
+	}
+}
