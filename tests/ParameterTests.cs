@@ -18,7 +18,7 @@ public class ParameterTests
 	static string SelfNamed(string name, string[] columns)
 	{
 		string row = "[\"" + string.Join("\",\"", columns) + "\"]";
-		return Table(name, row, row);
+		return Table(name, row, row, row);
 	}
 
 	/// <summary>
