@@ -146,6 +146,7 @@ public class ParameterUpdateManager : BaseSaveFileManager
         ParameterM_mission_bingo.ReleaseUpdateTable();
         ParameterM_mission_bingo_sheet.ReleaseUpdateTable();
         ParameterM_mission_type.ReleaseUpdateTable();
+        ParameterM_panel.ReleaseUpdateTable();
         ParameterM_skill_level.ReleaseUpdateTable();
     }
 }

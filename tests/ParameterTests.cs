@@ -90,6 +90,15 @@ public class ParameterTests
 	}
 
 	[Fact]
+	public void SaveAllDropsCachedPanels()
+	{
+		Store(("M_panel", Table("M_panel", "[\"panel_id\"]", "[1]")));
+		Assert.Single(ParameterM_panel.Get());
+		Store(("M_panel", Table("M_panel", "[\"panel_id\"]", "[1]", "[2]")));
+		Assert.Equal(2, ParameterM_panel.Get().Length);
+	}
+
+	[Fact]
 	public void SaveAllOfEmptyFolderWritesEmptyArray()
 	{
 		Assert.True(Store());
