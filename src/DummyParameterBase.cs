@@ -31,9 +31,7 @@ public class DummyParameterBase : ScriptableObject
 	/// </summary>
 	public static bool IsLocalDebug
 	{
-		// The getter always returns false whatever was set, so the downloaded table is never
-		// bypassed.
-		get { return false; }
+		get { return s_isLocalDebug; }
 		set { s_isLocalDebug = value; }
 	}
 }

@@ -184,6 +184,22 @@ public class ParameterTests
 	}
 
 	[Fact]
+	public void LocalDebugShowsTheBundledTable()
+	{
+		Store(("M_level", Levels));
+		try
+		{
+			DummyParameterBase.IsLocalDebug = true;
+			Assert.Empty(ParameterM_level.Get());
+		}
+		finally
+		{
+			DummyParameterBase.IsLocalDebug = false;
+		}
+		Assert.Equal(2, ParameterM_level.Get().Length);
+	}
+
+	[Fact]
 	public void HeroineLevelByExpAndByLevel()
 	{
 		Store(("M_heroine_level", Table("M_heroine_level", "[\"heroine_level\",\"start_exp\",\"end_exp\"]", "[1,0,100]", "[2,101,250]")));
