@@ -147,19 +147,15 @@ public class ParameterTests
 		Assert.Equal(skillLevel, new[] { sl.id, sl.level, sl.start_exp, sl.end_exp });
 	}
 
-	static object[] FirstRows()
-	{
-		return new object[] { ParameterM_heroine.Get()[0], ParameterM_heroine_level.Get()[0], ParameterM_level.Get()[0],
-			ParameterM_mission.Get()[0], ParameterM_mission_bingo.Get()[0], ParameterM_mission_bingo_sheet.Get()[0],
-			ParameterM_mission_type.Get()[0], ParameterM_panel.Get()[0], ParameterM_skill_level.Get()[0] };
-	}
-
 	[Fact]
 	public void AbsentColumnGivesZero()
 	{
 		string[] names = { "M_heroine", "M_heroine_level", "M_level", "M_mission", "M_mission_bingo", "M_mission_bingo_sheet", "M_mission_type", "M_panel", "M_skill_level" };
 		Store(names.Select(name => (name, Table(name, "[\"unknown\"]", "[1]"))).ToArray());
-		foreach (object row in FirstRows())
+		object[] rows = { ParameterM_heroine.Get()[0], ParameterM_heroine_level.Get()[0], ParameterM_level.Get()[0],
+			ParameterM_mission.Get()[0], ParameterM_mission_bingo.Get()[0], ParameterM_mission_bingo_sheet.Get()[0],
+			ParameterM_mission_type.Get()[0], ParameterM_panel.Get()[0], ParameterM_skill_level.Get()[0] };
+		foreach (object row in rows)
 		{
 			foreach (FieldInfo field in row.GetType().GetFields())
 			{
