@@ -72,7 +72,7 @@ public class ParameterM_heroine : DummyParameterBase
 		}
 
 		// ダウンロードしてきた値を常に優先する
-		if (UpdateTable != null && UpdateTable[0] != null && !DummyParameterBase.IsLocalDebug)
+		if (UpdateTable != null && UpdateTable.Length > 0 && UpdateTable[0] != null && !DummyParameterBase.IsLocalDebug)
 		{
 			// The bundled asset is dropped so a later fallback reloads it fresh.
 			Instance = null;

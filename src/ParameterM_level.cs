@@ -65,7 +65,7 @@ public class ParameterM_level : DummyParameterBase
 		}
 
 		// ダウンロードしてきた値を常に優先する
-		if (UpdateTable != null && UpdateTable[0] != null && !DummyParameterBase.IsLocalDebug)
+		if (UpdateTable != null && UpdateTable.Length > 0 && UpdateTable[0] != null && !DummyParameterBase.IsLocalDebug)
 		{
 			Instance = null;
 			return UpdateTable;

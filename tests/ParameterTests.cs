@@ -42,6 +42,8 @@ public class ParameterTests
 
 	static readonly string Heroines = Table("M_heroine", "[\"heroine_id\",\"skill_level_id\"]", "[1,100]", "[2,200]");
 
+	static readonly string[] Names = { "M_heroine", "M_heroine_level", "M_level", "M_mission", "M_mission_bingo", "M_mission_bingo_sheet", "M_mission_type", "M_panel", "M_skill_level" };
+
 	static string TableTxt()
 	{
 		return File.ReadAllText(ParameterUpdateManager.PATH + "/table.txt");
@@ -150,8 +152,7 @@ public class ParameterTests
 	[Fact]
 	public void AbsentColumnGivesZero()
 	{
-		string[] names = { "M_heroine", "M_heroine_level", "M_level", "M_mission", "M_mission_bingo", "M_mission_bingo_sheet", "M_mission_type", "M_panel", "M_skill_level" };
-		Store(names.Select(name => (name, Table(name, "[\"unknown\"]", "[1]"))).ToArray());
+		Store(Names.Select(name => (name, Table(name, "[\"unknown\"]", "[1]"))).ToArray());
 		object[] rows = { ParameterM_heroine.Get()[0], ParameterM_heroine_level.Get()[0], ParameterM_level.Get()[0],
 			ParameterM_mission.Get()[0], ParameterM_mission_bingo.Get()[0], ParameterM_mission_bingo_sheet.Get()[0],
 			ParameterM_mission_type.Get()[0], ParameterM_panel.Get()[0], ParameterM_skill_level.Get()[0] };
@@ -168,6 +169,14 @@ public class ParameterTests
 	public void WithoutDownloadEachTableIsTheBundledAsset()
 	{
 		Store();
+		AssertEachTableIsEmpty();
+		// A download with only its header row holds no records either.
+		Store(Names.Select(name => (name, Table(name, "[\"id\"]"))).ToArray());
+		AssertEachTableIsEmpty();
+	}
+
+	static void AssertEachTableIsEmpty()
+	{
 		Assert.Empty(ParameterM_heroine.Get());
 		Assert.Empty(ParameterM_heroine_level.Get());
 		Assert.Empty(ParameterM_level.Get());
