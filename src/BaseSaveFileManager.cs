@@ -31,7 +31,7 @@ public class BaseSaveFileManager
 		try
 		{
 			// The false argument overwrites the file instead of appending to it.
-			var sr = new StreamWriter(PATH + "/" + file, false);
+			using var sr = new StreamWriter(PATH + "/" + file, false);
 
 			// 一気に書き出す
 			sr.Write(text);
