@@ -8,7 +8,6 @@ public class NativePlugin
 	public static AndroidJavaObject	GetActivity()
 	{
 		var jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		var unityActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
-		return (unityActivity);
+		return jc.GetStatic<AndroidJavaObject>("currentActivity");
 	}
 }

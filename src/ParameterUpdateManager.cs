@@ -37,8 +37,7 @@ public class ParameterUpdateManager : BaseSaveFileManager
     }
 
     public static string GetTextObj(string key) {
-        string str  = _Read("table/" + key);
-        return str;
+        return _Read("table/" + key);
     }
 
     private static void AddTable(string table_name, string json_str) {
@@ -71,8 +70,7 @@ public class ParameterUpdateManager : BaseSaveFileManager
     /// The buffer is cleared only after a successful write, so on failure the built text is kept.
     /// </summary>
     private static bool Save() {
-        bool result = true;
-        result = _Write(TABLE_NAME, m_TableData);
+        bool result = _Write(TABLE_NAME, m_TableData);
 
         if (result) {
             m_TableData = string.Empty;
@@ -94,16 +92,13 @@ public class ParameterUpdateManager : BaseSaveFileManager
     }
 
     public static bool SaveLocalTable(string name, string data) {
-        bool result = true;
-        result = _Write("table/" + name, data);
-        return result;
+        return _Write("table/" + name, data);
     }
 
     /// <summary>
     /// Clear writes an empty table.txt first. If the final Save fails, table.txt stays empty.
     /// </summary>
     public static bool SaveAll() {
-        bool result = true;
         Clear();
         Start();
 
@@ -129,8 +124,7 @@ public class ParameterUpdateManager : BaseSaveFileManager
 
         End();
 
-        result = Save();
-        return result;
+        return Save();
     }
     #endregion
 
