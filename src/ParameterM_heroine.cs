@@ -31,10 +31,9 @@ public class ParameterM_heroine : DummyParameterBase
 			}
 			
 			// それ以降のデータを格納していく
-			int jdObjCount = jdObj.Count;
 			// Only the header row gives tableCount 0, and an empty array gives -1, which throws
 			// when the array is allocated.
-			int tableCount = jdObjCount - 1;
+			int tableCount = jdObj.Count - 1;
 			UpdateTable = new M_heroine[tableCount];
 			for (int jdDataIndex = 0; jdDataIndex < tableCount; jdDataIndex++)
 			{

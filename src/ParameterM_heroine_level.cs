@@ -28,8 +28,7 @@ public class ParameterM_heroine_level : DummyParameterBase
 			}
 			
 			// それ以降のデータを格納していく
-			int jdObjCount = jdObj.Count;
-			int tableCount = jdObjCount - 1;
+			int tableCount = jdObj.Count - 1;
 			UpdateTable = new M_heroine_level[tableCount];
 			for (int jdDataIndex = 0; jdDataIndex < tableCount; jdDataIndex++)
 			{

@@ -29,8 +29,7 @@ public class ParameterM_panel : DummyParameterBase
 			}
 			
 			// それ以降のデータを格納していく
-			int jdObjCount = jdObj.Count;
-			int tableCount = jdObjCount - 1;
+			int tableCount = jdObj.Count - 1;
 			UpdateTable = new M_panel[tableCount];
 			for (int jdDataIndex = 0; jdDataIndex < tableCount; jdDataIndex++)
 			{
