@@ -31,13 +31,13 @@ public class BaseSaveFileManager
 		try
 		{
 			// The false argument overwrites the file instead of appending to it.
-			using var sr = new StreamWriter(PATH + "/" + file, false);
+			using var sw = new StreamWriter(PATH + "/" + file, false);
 
 			// 一気に書き出す
-			sr.Write(text);
-			sr.Flush();
+			sw.Write(text);
+			sw.Flush();
 			// ディスクに書き出し
-			sr.Close();
+			sw.Close();
 		}
 		catch (Exception)
 		{

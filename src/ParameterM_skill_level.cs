@@ -54,12 +54,12 @@ public class ParameterM_skill_level : DummyParameterBase
 	}
 
     /// <summary>
-    /// _ID is an array index into the heroine table, not a heroine id, and an out-of-range value
+    /// _heroineIndex is an array index into the heroine table, and an out-of-range value
     /// throws.
     /// </summary>
-    public static M_skill_level[] Get( int _ID )
+    public static M_skill_level[] Get( int _heroineIndex )
     {
-        string skill_level_id = ParameterM_heroine.Get()[_ID].skill_level_id;
+        string skill_level_id = ParameterM_heroine.Get()[_heroineIndex].skill_level_id;
         List<M_skill_level> skill_level_list = new List<M_skill_level>( Get () );
         List<M_skill_level> return_skill_level = new List<M_skill_level>();
         foreach ( M_skill_level _skill_level in skill_level_list )
@@ -78,9 +78,9 @@ public class ParameterM_skill_level : DummyParameterBase
     /// <summary>
     /// Looks up by inclusive exp range, then clamps to the first or last row outside all ranges.
     /// </summary>
-    public static M_skill_level Get( int _ID, int _exp )
+    public static M_skill_level Get( int _heroineIndex, int _exp )
     {
-        List<M_skill_level> m_skill_level_list = new List<M_skill_level>(Get( _ID ));
+        List<M_skill_level> m_skill_level_list = new List<M_skill_level>(Get( _heroineIndex ));
         
         foreach (M_skill_level m_skill_level in m_skill_level_list)
         {
